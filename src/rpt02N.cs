@@ -8,6 +8,26 @@ namespace mm50PlgRpt構造図
 {
 	public partial class rpt02N:GrapeCity.ActiveReports.SectionReport
 	{
+		private string gID;
+		private SqlDataReader ds;
+		private Hashtable hs = new Hashtable();
+		private ArrayList 表示データ = new ArrayList();
+		private string sqlView;
+		private string xSex;
+		private string x標準体重;
+		private cls一覧設定HDR 設定情報;
+
+		public rpt02N(string gID)
+		{
+			this.gID = gID;
+			InitializeComponent();
+		}
+
+		private string get_Sql()
+		{
+			return "SELECT * FROM " + cls常数設定.WG_帳票処理用ビュー;
+		}
+
 		private void rpt02N_ReportStart(object sender , EventArgs e)
 		{
 			try
