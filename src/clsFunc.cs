@@ -239,9 +239,7 @@ namespace mm50PlgRpt構造図
             {
                 return sValue;
             }
-            // The value is parsed as float before rounding, so a value such as 2.345 may not be
-            // held exactly and can round the other way.
-            dblv = Math.Round(float.Parse(sValue), pnumber, MidpointRounding.AwayFromZero);
+            dblv = Math.Round(double.Parse(sValue), pnumber, MidpointRounding.AwayFromZero);
             // The format is "#0" plus "." and pnumber zeros, built above.
             sValue = dblv.ToString("#0" + f1値);
 
@@ -249,7 +247,7 @@ namespace mm50PlgRpt構造図
         }
         public static string 変換45k(string pvalue, int pnumber)
         {
-            return pvalue;
+            return 変換45(pvalue, pnumber);
         }
         /// <summary>
         /// 検査値の桁数を変更します

@@ -155,6 +155,9 @@ namespace mm50PlgRpt構造図
                 this.text_SYS_ＨｂＡ１ｃ_種別 });
             this.Sections.Add(this.detail);
             this.ReportStart += new System.EventHandler(this.rpt02N_ReportStart);
+            this.DataInitialize += new System.EventHandler(this.rpt02N_DataInitialize);
+            this.FetchData += new FetchEventHandler(this.rpt02N_FetchData);
+            this.ReportEnd += new System.EventHandler(this.rpt02N_ReportEnd);
             this.detail.Format += new System.EventHandler(this.detail_Format);
         }
     }

@@ -56,6 +56,26 @@ namespace mm50PlgRpt構造図
 			}
 		}
 		
+		private void rpt02N_DataInitialize(object sender, EventArgs e)
+		{
+			表示データリスト設定();
+		}
+
+		private void rpt02N_FetchData(object sender, FetchEventArgs eArgs)
+		{
+			eArgs.EOF = !ds.Read();
+			if (eArgs.EOF) return;
+			xSex = clsFunc.sqlCstr(ds["個人_性別"]);
+			//標準体重 = 22 × 身長(m)の二乗
+			string 身長 = clsFunc.sqlCstr(ds["身長"]);
+			x標準体重 = clsFunc.IsNumeric(身長) ? clsFunc.変換45((22 * Math.Pow(double.Parse(身長) / 100, 2)).ToString(), 1) : "";
+		}
+
+		private void rpt02N_ReportEnd(object sender, EventArgs e)
+		{
+			ds.Close();
+		}
+
 		private void reset()
 		{
 			#region 色
@@ -368,7 +388,7 @@ namespace mm50PlgRpt構造図
 			eonFields.Clear();
 			eonFields.Add(clsFunc.sqlCstr(ds["服薬３_脂質"]));
 			治療中判定共通処理(LabelLDLコレ, eonFields);
-			基準値共通処理(lbl_LDL, "");
+			基準値共通処理(lbl_LDL, "ＬＤＬコレステロール");
 			
 			Fld_CU_Got.Text = clsFunc.sqlCstr(ds["ＡＳＴ"]);
 			Fld_CU_Gpt.Text = clsFunc.sqlCstr(ds["ＡＬＴ"]);
@@ -376,9 +396,9 @@ namespace mm50PlgRpt構造図
 			eonFields.Clear();
 			eonFields.Add(clsFunc.sqlCstr(ds["治療中_肝臓病"]));
 			治療中判定共通処理(Label肝臓, eonFields);
-			基準値共通処理(lbl_GOT, "");
-			基準値共通処理(lbl_GPT, "");
-			基準値共通処理(lbl_GTP, "");
+			基準値共通処理(lbl_GOT, "ＡＳＴ");
+			基準値共通処理(lbl_GPT, "ＡＬＴ");
+			基準値共通処理(lbl_GTP, "γ－ＧＴ");
 			
 			if (clsFunc.sqlCstr(ds["メタボ_内臓脂肪"]) == "1") {
 				Label内臓肥満.BackColor = System.Drawing.Color.FromArgb(255, 192, 128);
@@ -393,8 +413,8 @@ namespace mm50PlgRpt構造図
 			Fld_問診_体重20歳.Text = chg45("２０歳時体重");
 			Fld_問診_体重最高.Text = chg45("重体重・ｋｇ");
 			Fld_重年齢.Text = clsFunc.sqlCstr(ds["重体重・年齢"]);
-			基準値共通処理(lbl_BMI, "");
-			基準値共通処理(lbl_BMI2, "");
+			基準値共通処理(lbl_BMI, "ＢＭＩ");
+			基準値共通処理(lbl_BMI2, "ＢＭＩ２");
 			基準値共通処理(lbl_腹囲, "腹囲_" + xSex + "性");
 
 			string mValue2="";
@@ -445,13 +465,13 @@ namespace mm50PlgRpt構造図
 			eonFields.Clear();
 			eonFields.Add(clsFunc.sqlCstr(ds["服薬３_脂質"]));
 			治療中判定共通処理(Label中性脂肪, eonFields);
-			基準値共通処理(lbl_中性脂肪, "");
+			基準値共通処理(lbl_中性脂肪, "中性脂肪");
 			
 			Fld_CU_HdlCholes.Text = clsFunc.sqlCstr(ds["ＨＤＬコレステロール"]);
 			eonFields.Clear();
 			eonFields.Add(clsFunc.sqlCstr(ds["服薬３_脂質"]));
 			治療中判定共通処理(LabelHDLコレ, eonFields);
-			基準値共通処理(lbl_HDL, "");
+			基準値共通処理(lbl_HDL, "ＨＤＬコレステロール");
 			
 			Fld_CU_BldSugar.Text = clsFunc.sqlCstr(ds["空腹時血糖"]);
 			Fld_CU_BldSugarOver.Text = clsFunc.sqlCstr(ds["随時血糖"]);
@@ -460,10 +480,10 @@ namespace mm50PlgRpt構造図
 			治療中判定共通処理( Label血糖,eonFields);
 			Fld_CU_HbA1c.Value = clsFunc.sqlCstr(ds["ＨｂＡ１ｃ"]);
 			text_SYS_ＨｂＡ１ｃ_種別.Text = clsFunc.sqlCstr(ds["SYS_ＨｂＡ１ｃ_種別"]);
-			基準値共通処理(lbl_血糖_空腹時, "");
-			基準値共通処理(lbl_血糖_随時, "");
-			基準値共通処理(lbl_HbA1c, "");
-			基準値共通処理(lbl_UrinSugar_k, "");
+			基準値共通処理(lbl_血糖_空腹時, "血糖_空腹時");
+			基準値共通処理(lbl_血糖_随時, "血糖_随時");
+			基準値共通処理(lbl_HbA1c, "ＨｂＡ１ｃ");
+			基準値共通処理(lbl_UrinSugar_k, "尿糖");
 			lbl_UrinSugar_k.Text = "(" + lbl_UrinSugar_k.Text.ToString().Trim() +")";
 			Fld_CU_UrinSugar.Text = clsFunc.尿糖尿蛋白変換(clsFunc.sqlCstr(ds["尿糖"]));
 
@@ -493,7 +513,7 @@ namespace mm50PlgRpt構造図
 			
 			eonFields.Clear();
 			治療中判定共通処理(Label高尿酸, eonFields);
-			基準値共通処理(lbl_尿酸, "");
+			基準値共通処理(lbl_尿酸, "尿酸");
 			
 			eonFields.Clear();
 			遺伝既往共通処理(Label遺伝高尿酸, eonFields);
@@ -529,10 +549,10 @@ namespace mm50PlgRpt構造図
 		{
 			lbl_クレアチニン.Text = "";
 			if (xSex == "男") {
-				基準値共通処理(lbl_クレアチニン, "");
+				基準値共通処理(lbl_クレアチニン, "クレアチニン_男性");
 			}
 			if (xSex == "女") {
-				基準値共通処理(lbl_クレアチニン, "");
+				基準値共通処理(lbl_クレアチニン, "クレアチニン_女性");
 			}
 
 			string mValue = "";			
@@ -563,13 +583,13 @@ namespace mm50PlgRpt構造図
 			
 			mValue = clsFunc.sqlCstr(ds["腎機能_ｅＧＦＲ"]);
 			Fld_eGFR.Text = clsFunc.egfr変換(mValue);
-			基準値共通処理(lbl_egfr_k, "");
+			基準値共通処理(lbl_egfr_k, "ｅＧＦＲ");
 			lbl_egfr_k.Text = "基準(" + lbl_egfr_k.Text.Trim() + "～)";
 			
-			基準値共通処理(lbl_UrinProt_k, "");
+			基準値共通処理(lbl_UrinProt_k, "尿蛋白");
 			lbl_UrinProt_k.Text = "基準(" + lbl_UrinProt_k.Text.Trim() + ")";
 			Fld_CU_UrinProt.Text = clsFunc.尿糖尿蛋白変換(clsFunc.sqlCstr(ds["尿蛋白"]));
-            基準値共通処理(lbl_アルブミン基準, "");
+            基準値共通処理(lbl_アルブミン基準, "微量アルブミン尿");
             lbl_アルブミン基準.Text = "(～" + lbl_アルブミン基準.Text.Trim() + "未満)";
 			Fld_微量アルビミン尿.Text = clsFunc.変換45k(chg45("尿中アルブミンＣｒ補正値"),1);
 			

@@ -15,5 +15,14 @@ namespace mm50PlgRpt構造図.Tests
             Assert.Equal("1.5", clsFunc.桁数変換("1.50", 1));
             Assert.Equal("", clsFunc.chg和暦("不明"));
         }
+
+        [Fact]
+        public void 変換45は四捨五入して桁をそろえる()
+        {
+            Assert.Equal("2.68", clsFunc.変換45("2.675", 2));
+            Assert.Equal("3.00", clsFunc.変換45("3", 2));
+            Assert.Equal("1.1", clsFunc.変換45k("1.05", 1));
+            Assert.Equal("-", clsFunc.変換45k("-", 1));
+        }
     }
 }
