@@ -16,5 +16,14 @@ namespace mm50PlgRpt構造図
                 return rpt.Document;
             }
         }
+
+        public override void 印刷詳細設定(string 団体番号)
+        {
+            new cls設定情報登録().makeSettingTable(団体番号);
+            using (帳票印刷詳細 dialog = new 帳票印刷詳細(団体番号))
+            {
+                dialog.ShowDialog();
+            }
+        }
     }
 }

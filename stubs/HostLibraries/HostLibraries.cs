@@ -33,6 +33,8 @@ namespace mm50ReportBase
         public static 年齢印字形式_e 年齢印字形式 { get; set; }
 
         public abstract SectionDocument 印刷(string 団体番号);
+
+        public abstract void 印刷詳細設定(string 団体番号);
     }
 
     public static class mmReportLib
