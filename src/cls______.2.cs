@@ -13,11 +13,12 @@ namespace mm50PlgRpt構造図
     class cls追加表示項目
     {
         public static readonly int p_AddItemCount = 9;
-        int itemType, dataType, category, dataIndex;
+        int itemType, dataType, category, dataIndex, item;
         string text = "", dataItem = "", 団体番号;
 
         public cls追加表示項目(string gid, int item)
         {
+            this.item = item;
             団体番号 = int.Parse(gid, NumberStyles.Integer, CultureInfo.InvariantCulture).ToString(CultureInfo.InvariantCulture);
             string sql = "SELECT * FROM " + cls常数設定.MM_追加表示項目 +
                 " WHERE 団体番号 = " + 団体番号;
@@ -104,9 +105,8 @@ namespace mm50PlgRpt構造図
             strSQL += ", カテゴリ = " + category;
             strSQL += ", データindex = " + dataIndex;
             strSQL += " WHERE 団体番号 = " + 団体番号;
-            // 項目種別 is also a key column, so changing itemType makes this update target a different
-            // slot's row.
-            strSQL += " AND 項目種別 = " + itemType;
+            // The row is the slot this item was loaded from, even when 項目種別 has been changed since.
+            strSQL += " AND 項目種別 = " + item;
             alSQL.Add(strSQL);
             try
             {
