@@ -140,8 +140,7 @@ namespace mm50PlgRpt構造図
                     //列オブジェクトのインスタンスを作る
                     cls = new cls追加表示項目(gID, i);
 
-                    // A data type outside 1 to 3 leaves xData unchanged, so this item shows the
-                    // value of the previous item.
+                    // A data type outside 1 to 3 shows nothing, as 空白 does.
                     switch (cls.データ種別)
                     {
                         case 1:
@@ -181,6 +180,9 @@ namespace mm50PlgRpt構造図
                                 }
                                 break;
                             }
+                        default:
+                            xData = "";
+                            break;
                     }
                     switch (i)
                     {
