@@ -127,7 +127,7 @@ namespace mm50PlgRpt構造図
             }
             // Era names are shortened to one letter after formatting; an era not listed here keeps
             // its full name.
-            return d.ToString(pformat, ci).Replace("明治", "M").Replace("大正", "T").Replace("昭和", "S").Replace("平成", "H");
+            return d.ToString(pformat, ci).Replace("明治", "M").Replace("大正", "T").Replace("昭和", "S").Replace("平成", "H").Replace("令和", "R");
         }
 
         public static bool IsNumeric(string stTarget)
