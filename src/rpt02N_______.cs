@@ -144,6 +144,7 @@ namespace mm50PlgRpt構造図
                     switch (cls.データ種別)
                     {
                         case 1:
+                        default:
                             {
                                 //空白
                                 xData = "";
@@ -180,9 +181,6 @@ namespace mm50PlgRpt構造図
                                 }
                                 break;
                             }
-                        default:
-                            xData = "";
-                            break;
                     }
                     switch (i)
                     {
