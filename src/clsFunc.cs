@@ -57,8 +57,7 @@ namespace mm50PlgRpt構造図
         /// </summary>
         public static string 眼底検査所見変換(string pvalue)
         {
-            string sValue = "";
-            sValue = pvalue;
+            string sValue = pvalue;
             switch (pvalue)
             {
                 case "1":
@@ -152,8 +151,7 @@ namespace mm50PlgRpt構造図
         /// </summary>
         public static string 眼底変換(string pvalue)
         {
-            string sValue = "";
-            sValue = pvalue;
+            string sValue = pvalue;
             switch (pvalue)
             {
                 case "1":
@@ -184,8 +182,7 @@ namespace mm50PlgRpt構造図
         /// </summary>
         public static string 尿糖尿蛋白変換(string pvalue)
         {
-            string sValue = "";
-            sValue = pvalue;
+            string sValue = pvalue;
             switch (pvalue)
             {
                 case "1":
@@ -285,14 +282,13 @@ namespace mm50PlgRpt構造図
             // its decimals are counted.
             sValue = fv.ToString();
 
-            string[] striArray = new string[0];
-            striArray = sValue.Split('.');
+            string[] striArray = sValue.Split('.');
 
             if (striArray.GetLength(0) > 1)
             {
 
                 // Already at or past the wanted precision: returned without rounding.
-                if (striArray[1].ToString().Length >= pnumber)
+                if (striArray[1].Length >= pnumber)
                 {
                     return sValue;
                 }

@@ -281,8 +281,7 @@ namespace mm50PlgRpt構造図
 		//色設定
 		private void 色設定()
 		{
-			string mValue = "";
-			mValue = clsFunc.sqlCstr(ds["危険因子_収縮期血圧判定"]);
+			string mValue = clsFunc.sqlCstr(ds["危険因子_収縮期血圧判定"]);
 			判定値色設定(Fld_CU_BldPressH1, mValue);
 			mValue = clsFunc.sqlCstr(ds["危険因子_拡張期血圧判定"]);
 			判定値色設定(Fld_CU_BldPressL1, mValue);
@@ -484,7 +483,7 @@ namespace mm50PlgRpt構造図
 			基準値共通処理(lbl_血糖_随時, "血糖_随時");
 			基準値共通処理(lbl_HbA1c, "ＨｂＡ１ｃ");
 			基準値共通処理(lbl_UrinSugar_k, "尿糖");
-			lbl_UrinSugar_k.Text = "(" + lbl_UrinSugar_k.Text.ToString().Trim() +")";
+			lbl_UrinSugar_k.Text = "(" + lbl_UrinSugar_k.Text.Trim() +")";
 			Fld_CU_UrinSugar.Text = clsFunc.尿糖尿蛋白変換(clsFunc.sqlCstr(ds["尿糖"]));
 
 			Fld_CU_UrinAcid.Text = clsFunc.変換45k(clsFunc.sqlCstr(ds["血清尿酸"]),1);
@@ -555,8 +554,7 @@ namespace mm50PlgRpt構造図
 				基準値共通処理(lbl_クレアチニン, "クレアチニン_女性");
 			}
 
-			string mValue = "";			
-			mValue = clsFunc.sqlCstr(ds["眼底検査_キースワグナー分類"]);
+			string mValue = clsFunc.sqlCstr(ds["眼底検査_キースワグナー分類"]);
 			switch (mValue) {
 				case "1":
 					mValue = "0";
@@ -645,9 +643,7 @@ namespace mm50PlgRpt構造図
 		
 		private string chg45(string fieldname)
 		{
-			string mValue;
-			mValue = clsFunc.sqlCstr(ds[fieldname]);
-			return mValue;
+			return clsFunc.sqlCstr(ds[fieldname]);
 		}
 		
 		//第一層設定

@@ -31,9 +31,7 @@ namespace mm50PlgRpt構造図
         // 基準値共通処理
         private void 基準値共通処理(GrapeCity.ActiveReports.SectionReportModel.Label plabel, string pname)
         {
-            string HyouziChar1 = "";
-
-            HyouziChar1 = pname;
+            string HyouziChar1 = pname;
             // A name missing from hs prints as blank rather than throwing.
             if (hs.ContainsKey(HyouziChar1))
             {
@@ -56,9 +54,7 @@ namespace mm50PlgRpt構造図
         // 個人情報の設定
         private void 個人情報層設定()
         {
-            string pNo = "";
-
-            pNo = clsFunc.sqlCstr(ds["個人番号"]);
+            string pNo = clsFunc.sqlCstr(ds["個人番号"]);
             Fld_個人番号.Text = "No." + pNo;
 
             // A number of 18 characters or more switches to the smaller font so that "No." plus
@@ -278,14 +274,14 @@ namespace mm50PlgRpt構造図
                 switch (this.設定情報.氏名表示設定)
                 {
                     case 1:     //漢字表示
-                        Fld_個人_名前漢字.Text = clsFunc.sqlCstr(ds["個人_名前漢字"].ToString());
+                        Fld_個人_名前漢字.Text = clsFunc.sqlCstr(ds["個人_名前漢字"]);
                         if (Fld_個人_名前漢字.Text.Length > 20)
                         {
                             Fld_個人_名前漢字.Text = Fld_個人_名前漢字.Text.Substring(0, 20);
                         }
                         break;
                     case 2:     //カナ表示
-                        Fld_個人_名前漢字.Text = clsFunc.sqlCstr(ds["個人_名前カナ"].ToString());
+                        Fld_個人_名前漢字.Text = clsFunc.sqlCstr(ds["個人_名前カナ"]);
                         if (Fld_個人_名前漢字.Text.Length > 20)
                         {
                             Fld_個人_名前漢字.Text = Fld_個人_名前漢字.Text.Substring(0, 20);
@@ -295,12 +291,12 @@ namespace mm50PlgRpt構造図
                         // Nothing here sets the kana field back to hidden, so it is only made
                         // visible under setting 3.
                         Fld_個人_名前カナ.Visible = true;
-                        Fld_個人_名前カナ.Text = clsFunc.sqlCstr(ds["個人_名前カナ"].ToString());
+                        Fld_個人_名前カナ.Text = clsFunc.sqlCstr(ds["個人_名前カナ"]);
                         if (Fld_個人_名前カナ.Text.Length > 20)
                         {
                             Fld_個人_名前カナ.Text = Fld_個人_名前カナ.Text.Substring(0, 20);
                         }
-                        Fld_個人_名前漢字.Text = clsFunc.sqlCstr(ds["個人_名前漢字"].ToString());
+                        Fld_個人_名前漢字.Text = clsFunc.sqlCstr(ds["個人_名前漢字"]);
                         if (Fld_個人_名前漢字.Text.Length > 20)
                         {
                             Fld_個人_名前漢字.Text = Fld_個人_名前漢字.Text.Substring(0, 20);
