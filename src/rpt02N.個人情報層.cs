@@ -168,7 +168,7 @@ namespace mm50PlgRpt構造図
                                     else
                                     {
                                         // Null値以外の場合
-                                        xData = ds.GetDateTime(ds.GetOrdinal(xDataItem)).ToString("yyyy年MM月dd日");
+                                        xData = ds.GetDateTime(ds.GetOrdinal(xDataItem)).ToString(cls常数設定.年月日);
                                     }
                                 }
                                 else
