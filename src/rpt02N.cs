@@ -404,13 +404,13 @@ namespace mm50PlgRpt構造図
 			} else {
 				Label内臓肥満.BackColor = Color.Transparent;
 			}
-			Fld_CU_Bmi.Text = chg45("ＢＭＩ");
-			Fld_CU_Weight.Text = chg45("体重") + "Kg";
-			Fld_CU_Height.Text = chg45("身長") + "cm";
+			Fld_CU_Bmi.Text = get項目値("ＢＭＩ");
+			Fld_CU_Weight.Text = get項目値("体重") + "Kg";
+			Fld_CU_Height.Text = get項目値("身長") + "cm";
 			Fld_CU_Belly.Text = clsFunc.sqlCstr(ds["腹囲"]);
-			Fld_CU_FatRatio.Text = clsFunc.変換45k(chg45("体脂肪率"),1);
-			Fld_問診_体重20歳.Text = chg45("２０歳時体重");
-			Fld_問診_体重最高.Text = chg45("重体重・ｋｇ");
+			Fld_CU_FatRatio.Text = clsFunc.変換45k(get項目値("体脂肪率"),1);
+			Fld_問診_体重20歳.Text = get項目値("２０歳時体重");
+			Fld_問診_体重最高.Text = get項目値("重体重・ｋｇ");
 			Fld_重年齢.Text = clsFunc.sqlCstr(ds["重体重・年齢"]);
 			基準値共通処理(lbl_BMI, "ＢＭＩ");
 			基準値共通処理(lbl_BMI2, "ＢＭＩ２");
@@ -577,7 +577,7 @@ namespace mm50PlgRpt構造図
 			}
 			Fld_CU_KW.Text = mValue;
 
-			Fld_CU_Crenia.Text = clsFunc.変換45k(chg45("血清クレアチニン"),1); 
+			Fld_CU_Crenia.Text = clsFunc.変換45k(get項目値("血清クレアチニン"),1); 
 			
 			mValue = clsFunc.sqlCstr(ds["腎機能_ｅＧＦＲ"]);
 			Fld_eGFR.Text = clsFunc.egfr変換(mValue);
@@ -589,7 +589,7 @@ namespace mm50PlgRpt構造図
 			Fld_CU_UrinProt.Text = clsFunc.尿糖尿蛋白変換(clsFunc.sqlCstr(ds["尿蛋白"]));
             基準値共通処理(lbl_アルブミン基準, "微量アルブミン尿");
             lbl_アルブミン基準.Text = "(～" + lbl_アルブミン基準.Text.Trim() + "未満)";
-			Fld_微量アルビミン尿.Text = clsFunc.変換45k(chg45("尿中アルブミンＣｒ補正値"),1);
+			Fld_微量アルビミン尿.Text = clsFunc.変換45k(get項目値("尿中アルブミンＣｒ補正値"),1);
 			
 			Fld_眼底検査_所見.Text = clsFunc.sqlCstr(ds["眼底検査_その他の所見"]);
 			
@@ -641,7 +641,7 @@ namespace mm50PlgRpt構造図
 			Fld_CU_CardioJudge.Text = clsFunc.sqlCstr(ds["心電図判定"]);
 		}
 		
-		private string chg45(string fieldname)
+		private string get項目値(string fieldname)
 		{
 			return clsFunc.sqlCstr(ds[fieldname]);
 		}
